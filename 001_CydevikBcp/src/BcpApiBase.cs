@@ -2168,7 +2168,6 @@ namespace Cydevik.Bcp
             fff[1] = Itob[2];
             fff[2] = Itob[1];
             fff[3] = Itob[0];
-            mut.ReleaseMutex();
             return BcpProtocol.Instance.SendBytePktE710(
                         BcpProtocol.Instance.BuildE710CmdPacketByte(
                             0,
@@ -2180,7 +2179,6 @@ namespace Cydevik.Bcp
         private bool getEnableChannelE710()
         {
            
-            mut.WaitOne(100);
             return BcpProtocol.Instance.SendBytePktE710(
                         BcpProtocol.Instance.BuildE710CmdPacketByte(
                             0,

@@ -13,6 +13,10 @@ namespace JsonDataClass
         public List<JsonItemType> ItemTypes { get; set; }
     }
 
+    public class JsonItemType
+    {
+    }
+
     public class JsonStockGroupResponse
     {
         public JsonStockGroupResponse()

@@ -124,6 +124,14 @@ namespace JsonDataClass
         public string Remarks { get; set; }
     }
 
+    /// <summary>
+    /// One row of JsonItemPrintListResp.ItemPrintList. It carries no fields, as nothing reads
+    /// or writes one.
+    /// </summary>
+    public partial class JsonItemPrint
+    {
+    }
+
     public partial class JsonOrderResp
     {
         /// <summary>
@@ -257,6 +265,14 @@ namespace JsonDataClass
         }
 
         public List<JsonSupplier> Suppliers { get; set; }
+    }
+
+    /// <summary>
+    /// One supplier in JsonSupplierListResponse and JsonSupplierList. It carries no fields, as
+    /// nothing reads or writes one.
+    /// </summary>
+    public partial class JsonSupplier
+    {
     }
 
     #region Dashboard
@@ -680,6 +696,14 @@ namespace JsonDataClass
         public List<JsonCustomer> Customers { get; set; }
     }
 
+    /// <summary>
+    /// One customer in JsonCustomerListResponse and JsonCustomerList. It carries no fields, as
+    /// nothing reads or writes one.
+    /// </summary>
+    public class JsonCustomer
+    {
+    }
+
     public class JsonLocationList
     {
         public JsonLocationList()
@@ -689,6 +713,14 @@ namespace JsonDataClass
         }
 
         public List<JsonLocation> LocationLists { get; set; }
+    }
+
+    /// <summary>
+    /// One location in JsonLocationList, JsonWarehouseList, JsonItemLocationResponse and
+    /// JsonSingleLocationResponse. It carries no fields, as nothing reads or writes one.
+    /// </summary>
+    public class JsonLocation
+    {
     }
 
     #endregion
@@ -705,6 +737,13 @@ namespace JsonDataClass
             // failed login may leave it holding only default values.
             AuthHeader = new JsonAuth();
         }
+    }
+
+    /// <summary>
+    /// The header of JsonAuthResponse. It carries no fields, as nothing reads or writes one.
+    /// </summary>
+    public class JsonAuth
+    {
     }
 
     public class JsonDefaultResponse
@@ -889,6 +928,14 @@ namespace JsonDataClass
         public List<JsonItemBrand> ItemBrands { get; set; }
     }
 
+    /// <summary>
+    /// One brand in JsonItemBrandResponse. It carries no fields, as nothing reads or writes
+    /// one.
+    /// </summary>
+    public class JsonItemBrand
+    {
+    }
+
     public class JsonItemModelResponse
     {
         public JsonItemModelResponse()
@@ -899,6 +946,14 @@ namespace JsonDataClass
         public Boolean Success { get; set; }
         public string Message { get; set; }
         public List<JsonItemModel> ItemModels { get; set; }
+    }
+
+    /// <summary>
+    /// One model in JsonItemModelResponse, not an item (that is ItemModel). It carries no
+    /// fields, as nothing reads or writes one.
+    /// </summary>
+    public class JsonItemModel
+    {
     }
 
     public class JsonItemUomResponse

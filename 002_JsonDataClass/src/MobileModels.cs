@@ -64,6 +64,12 @@ namespace JsonDataClass
         public string DisposalBase64 { get; set; }
         public List<JsonShipmentPalletDetail> shipmentpltdtl { get; set; }
     }
+    public class JsonMobileOrderDetails
+    {
+    }
+    public class JsonShipmentOrderDetailModel
+    {
+    }
     public class JsonMobileDriverDetails
     {
 

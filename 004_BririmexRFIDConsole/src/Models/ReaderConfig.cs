@@ -1,0 +1,13 @@
+/*
+ * Where the networked (Zebra) reader listens.
+ */
+using System;
+
+namespace Bririmex.RFID.Console.Models
+{
+    public class ReaderConfig
+    {
+        public String ReaderIP { get; set; }
+        public int ReaderPort { get; set; }
+    }
+}
