@@ -60,15 +60,7 @@ namespace Bririmex.RFID.Console.Tests
         /// </summary>
         public static string BesideExe(string name) => Path.Combine(Application.StartupPath, name);
 
-        public static void Wait(Func<bool> done, int seconds = 5)
-        {
-            var until = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < until)
-            {
-                Thread.Sleep(50);
-            }
-            Assert.True(done());
-        }
+        public static void Wait(Func<bool> done) => Assert.True(PtyLink.Poll(done, 5000));
     }
 
     public class ReaderTests : IDisposable

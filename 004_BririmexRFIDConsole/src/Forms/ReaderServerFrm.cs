@@ -71,7 +71,7 @@ namespace Bririmex.RFID.Console.Forms
             }
             catch (Exception ex)
             {
-                lblStatus.Text = ex.Message;
+                MessageBox.Show(ex.Message, "Catalogue Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             staticTransaction.LoadTransactionXml();
             using (var settings = File.OpenRead(Path.Combine(Application.StartupPath, "AppSetting.xml")))
@@ -130,17 +130,7 @@ namespace Bririmex.RFID.Console.Forms
                 scanned = new ScannedTag { TagEPC = tag.TagID, Name = TagName(tag.TagID) };
                 scannedTags.Add(tag.TagID, scanned);
                 lvTags.Items.Add(new ListViewItem(new[] { tag.TagID, scanned.Name, "", "" }) { Name = tag.TagID });
-
-                ItemsData item;
-                if (loadedData.ItemListing.TryGetValue(tag.TagID, out item))
-                {
-                    detectedList.AddItem(item.Type);
-                    RefreshCart();
-                }
-                else if (TruckList.TruckEPC.ContainsKey(tag.TagID))
-                {
-                    LogMovement(tag.TagID, "In");
-                }
+                ArrivedOrLeft(tag.TagID, true);
             }
             scanned.Count += (int)tag.SeenCount;
             scanned.LastSeen = tag.Timestamp;
@@ -172,17 +162,31 @@ namespace Bririmex.RFID.Console.Forms
                 }
                 scannedTags.Remove(scanned.TagEPC);
                 lvTags.Items.RemoveByKey(scanned.TagEPC);
+                ArrivedOrLeft(scanned.TagEPC, false);
+            }
+        }
 
-                ItemsData item;
-                if (loadedData.ItemListing.TryGetValue(scanned.TagEPC, out item))
+        /// <summary>
+        /// A catalogue item goes into or out of the cart; a truck or bin moves in or out.
+        /// </summary>
+        private void ArrivedOrLeft(String epc, bool arrived)
+        {
+            ItemsData item;
+            if (loadedData.ItemListing.TryGetValue(epc, out item))
+            {
+                if (arrived)
+                {
+                    detectedList.AddItem(item.Type);
+                }
+                else
                 {
                     detectedList.RemoveItem(item.Type);
-                    RefreshCart();
                 }
-                else if (TruckList.TruckEPC.ContainsKey(scanned.TagEPC))
-                {
-                    LogMovement(scanned.TagEPC, "Out");
-                }
+                RefreshCart();
+            }
+            else if (TruckList.TruckEPC.ContainsKey(epc))
+            {
+                LogMovement(epc, arrived ? "In" : "Out");
             }
         }
 
