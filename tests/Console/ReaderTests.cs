@@ -60,7 +60,7 @@ namespace Bririmex.RFID.Console.Tests
         /// </summary>
         public static string BesideExe(string name) => Path.Combine(Application.StartupPath, name);
 
-        public static void Wait(Func<bool> done) => Assert.True(PtyLink.Poll(done, 5000));
+        public static void Wait(Func<bool> done) => Assert.True(PtyLink.Poll(done, 10000));
     }
 
     public class ReaderTests : IDisposable

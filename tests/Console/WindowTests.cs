@@ -22,7 +22,7 @@ namespace Bririmex.RFID.Console.Tests
         public WindowTests()
         {
             ReaderFactory.SetReaderType(ReaderType.Zebra);
-            File.WriteAllText(Files.BesideExe("AppSetting.xml"), "<AppSetting><ClearInterval>2</ClearInterval></AppSetting>");
+            File.WriteAllText(Files.BesideExe("AppSetting.xml"), "<AppSetting><ClearInterval>3</ClearInterval></AppSetting>");
             staticTransaction.transaction_list = new TransactionList();
             staticTransaction.transaction_list.TransactionItem.Add(new TransactionData { TruckID = "earlier", Status = "Out" });
             staticTransaction.SaveTransactionXml();
