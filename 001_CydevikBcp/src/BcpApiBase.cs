@@ -758,7 +758,7 @@ namespace Cydevik.Bcp
                                         UserData = new byte[User_Length];
 
 
-                                        Array.Copy(RcpApiByte, Count + 1, UserData, 0, UserData.Length);
+                                        Array.Copy(RcpApiByte, Count + 11, UserData, 0, UserData.Length);
 
 
                                     }
@@ -883,7 +883,7 @@ namespace Cydevik.Bcp
                             break;
 
                         default:
-                            if( Data.Length >= 8 )
+                            if( Data.Length > 8 )
                             {
                                  Data[8] = BcpConst.convertE710AccessErrCodeinPhy( Data[8] );
                             }
@@ -2754,7 +2754,7 @@ namespace Cydevik.Bcp
 
             this.setTagEPCE710(epc);
 
-            long recom1 = killPw;
+            long recom1 = recom;
 
             ByteBuilder bytes = new ByteBuilder();
             bytes.Append((byte)((killPw >> 24) & 0xff));

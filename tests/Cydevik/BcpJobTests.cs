@@ -119,6 +119,7 @@ namespace Cydevik.Tests
             yield return Row("DR900_UST", a => a.lockTagMemory(0, epc, 0x0A0B0C), Phy("82", head + "0A0B0C", "00"), Phy("82", "00"), "onSuccessReceived", "[00],130");
             yield return Row("DR90X", a => a.readFromTagMemory(0, epc, 3, 0, 2), E710("A5", "06" + EPC, "00") + E710("25", "03 00000000 02 00000000", "00"), E710("29", "10 11223344"), "onTagMemoryReceived", "4,[11223344]");
             yield return Row("DR90X", a => a.writeToTagMemory(0, epc, 3, 0, PtyLink.Hex("11223344")), E710("A5", "06" + EPC, "00") + E710("26", "03 00000000 11223344 00000000", "00"), E710("29", "10"), "onSuccessReceived", "[00],41");
+            yield return Row("DR90X", a => a.killTag(0xAABBCCDD, epc, 5), E710("A5", "06" + EPC, "00") + E710("28", "AABBCCDD 00000005", "00"), E710("28", "00"), "onNativeReceived", "[00]");
         }
 
         [Theory]
@@ -138,6 +139,7 @@ namespace Cydevik.Tests
             yield return Row("DR90X", a => a.GetMCUVersion(), E710("6A", "", "00"), E710("6A", "00" + versions), "onGetMCUVersion", parsed);
             yield return Row("DR900_UST", a => a.GetMCUVersion(), Phy("6A", "", "00"), Phy("6A", versions), "onGetMCUVersion", parsed);
             yield return Row("DR90X", a => a.FactoryReset(), E710("6B", "", "00"), E710("6B", "00"), "onSuccessReceived", "[B3B000030001016B00],107");
+            yield return Row("DR90X", a => a.FactoryReset(), E710("6B", "", "00"), E710("6B", "", "00"), "onSuccessReceived", "[B3B000010000006B],107");
             yield return Row("DR90X", a => a.getTemperature(), E710("B7", "", "00"), E710("B7", "00 23"), "onGetTemperatureReceived", "35");
             yield return Row("DR900_UST", a => a.getTemperature(), Phy("B7", "", "00"), Phy("B7", "23"), "onGetTemperatureReceived", "35");
             yield return Row("DR90X", a => a.getRSSI(), E710("A0", "", "00"), E710("A1", "FC18"), "onRSSIReceived", "-100");

@@ -37,7 +37,7 @@ namespace Cydevik.Tests
         [Theory]
         [InlineData("DR90X", 0, 0, "03", "04" + EPC + "18FC 33445566778899 02 ABCD", "onTagReceived([" + EPC + "])")]
         [InlineData("DR90X", 160, 0, "03", "04" + EPC + "18FC 33445566778899 02 ABCD", "onTagWithTidReceived([" + EPC + "],[ABCD])")]
-        [InlineData("DR90X", 1, 0, "03", "04" + EPC + "18FC 33445566778899 02 ABCD", "onTagWithUserReceived([" + EPC + "],[18FC])")]
+        [InlineData("DR90X", 1, 0, "03", "04" + EPC + "18FC 33445566778899 02 ABCD", "onTagWithUserReceived([" + EPC + "],[ABCD])")]
         [InlineData("DR90X", 0, 1, "03", "04" + EPC + "18FC 33445566778899 02 ABCD", "onTagWithRssiReceived([" + EPC + "],-100)")]
         [InlineData("DR900_UST", 0, 0, "22", EPC, "onTagReceived([" + EPC + "])")]
         [InlineData("DR900_UST", 0, 0, "23", EPC + "64640000", "onTagWithRssiReceived([" + EPC + "],-19)")]
