@@ -28,6 +28,7 @@ namespace Cydevik.Bcp
         public event EventHandler<byteEventArg> BcpPacketReceived;
 
         private long mChannelvalue = -100;
+        private AutoResetEvent mChannelReceived = new AutoResetEvent(false);
 
         /// <summary>
         /// constructor 
@@ -195,8 +196,8 @@ namespace Cydevik.Bcp
                                 pointer = ((pointer << 8) + RcpApiByte[4]);
                                 int length = (int)RcpApiByte[5];
                                 int truncate = (int)(RcpApiByte[6] >> 7);
-                                byte[] mask = new byte[RcpApiByte.Length - 6];
-                                Array.Copy(RcpApiByte, 6, mask, 0, mask.Length);
+                                byte[] mask = new byte[RcpApiByte.Length - 7];
+                                Array.Copy(RcpApiByte, 7, mask, 0, mask.Length);
                                 this.mBcpEvent2.onSelectParamReceived(target, action, memBank, pointer, length, truncate, mask);
                             }
                             break;
@@ -439,6 +440,7 @@ namespace Cydevik.Bcp
                                 }
                                 catch
                                 {
+                                    break;
                                 }
                           
                             this.mBcpEvent2.onGetUserSetting(DR90XUser);
@@ -558,6 +560,7 @@ namespace Cydevik.Bcp
                             }
                             int intval = Convert.ToInt32(stringchval, 16);
                             mChannelvalue = Convert.ToInt32(stringchval, 16);
+                            mChannelReceived.Set();
                             this.mBcpEvent2.onChannelReceived(intval, 0);
                             break;
 
@@ -845,6 +848,7 @@ namespace Cydevik.Bcp
                             }
                             catch
                             {
+                                break;
                             }
                             this.mBcpEvent2.onGetUserSetting(DR90XUser);
                             break;
@@ -2015,11 +2019,14 @@ namespace Cydevik.Bcp
 
             bool ret = setSelectionE710(target, action, memBank, pointer, length, reserved, mask);
 
-            mut.WaitOne(100);
+            bool owned = mut.WaitOne(100);
            
             setSLFlagE710(3);
             
-            mut.ReleaseMutex();
+            if (owned)
+            {
+                mut.ReleaseMutex();
+            }
 
             return ret;
             
@@ -2139,11 +2146,14 @@ namespace Cydevik.Bcp
         //not support DR900AXXX 
         private bool setSelectEnableE710(int select)
         {
-            mut.WaitOne(100);
+            bool owned = mut.WaitOne(100);
            
             removeSelectParamE710();
             
-            mut.ReleaseMutex();
+            if (owned)
+            {
+                mut.ReleaseMutex();
+            }
 
             ByteBuilder bytes = new ByteBuilder();
             bytes.Append((byte)(select >> 24 & 255));
@@ -2282,7 +2292,12 @@ namespace Cydevik.Bcp
         {
             if (control == 0xFF)
             {
+                this.mChannelReceived.Reset();
                 this.getChannelE710();
+                if (!this.mChannelReceived.WaitOne(1000))
+                {
+                    return false;
+                }
 
                 ByteBuilder bytes = new ByteBuilder();
                 bytes.Append((byte)(this.mChannelvalue >> 24 & 255));

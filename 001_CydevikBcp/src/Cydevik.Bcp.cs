@@ -118,12 +118,10 @@ namespace Cydevik.Bcp {
     };
 
     /// <summary>
-    /// Carries no StructLayout attribute, so the marshaller uses sequential layout with default
-    /// packing and aligns multi-byte fields. A pad byte after HidDataFormat puts TagTransDelay at
-    /// 32, DwellTime moves to 60 and VerifyReadTime to 72. Offsets therefore match the Pack = 1
-    /// records only up to HidDataFormat, and the marshalled size is 258 rounded up to a multiple of
-    /// 4, which gives 260 bytes.
+    /// Packed to 1 like the other records, so its offsets match them byte for byte through
+    /// VerifyReadTime.
     /// </summary>
+    [Serializable, StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct DR901UserSetting
     {
         public uint Dummy;
@@ -178,7 +176,7 @@ namespace Cydevik.Bcp {
         public uint VerifyReadTime;       //range: 500~50000milliseconds
         /// <summary>
         /// This record has no BuzzerEnable or LedEnable bytes and uses 182 reserved bytes. Its
-        /// fields run to offset 75, and 76 + 182 = 258 before the final alignment.
+        /// fields run to offset 72, and 73 + 182 = 255.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 182)]
         public byte[] Reserved;

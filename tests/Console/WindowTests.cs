@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -97,6 +98,22 @@ namespace Bririmex.RFID.Console.Tests
                 Assert.Equal(new[] { "earlier:Out", Truck + ":In", Truck + ":Out" }, Movements());
             }
         }
+
+        [Fact]
+        public void UnreadableLogIsMovedAsideNotOverwritten()
+        {
+            var path = Files.BesideExe("Transaction.xml");
+            File.WriteAllText(path, "<TransactionList><TransactionItem><TransactionData><TruckID>half");
+            staticTransaction.LoadTransactionXml();
+            staticTransaction.transaction_list.TransactionItem.Add(new TransactionData { TruckID = "next", Status = "In" });
+            staticTransaction.SaveTransactionXml();
+
+            var aside = Directory.GetFiles(Application.StartupPath, "Transaction.xml.*.bad");
+            var kept = aside.Select(File.ReadAllText).ToArray();
+            Array.ForEach(aside, File.Delete);
+            Assert.Equal(new[] { "<TransactionList><TransactionItem><TransactionData><TruckID>half" }, kept);
+            Assert.Equal(new[] { "next:In" }, Movements());
+        }
     }
 
     public class CatalogueTests : IDisposable
@@ -136,8 +153,17 @@ namespace Bririmex.RFID.Console.Tests
             File.WriteAllText("ItemsData/RFIDAutomatedCheckoutSystem_ItemType.csv", "Code,Name,Desc,Price,Points,Image\nT1,Cap,Blue,3.14159,2,cap.png\n");
             File.WriteAllText("ItemsData/RFIDAutomatedCheckoutSystem_Items.csv", "Epc,Type\nE1,T1\n");
             var data = new LoadedData();
-            data.ProcessItemType();
-            data.ProcessItemsData();
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                data.ProcessItemType();
+                data.ProcessItemsData();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Equal(3.14m, data.ItemListing["E1"].Type.Pricing);
             Assert.Equal("Cap", data.ItemListing["E1"].Type.ItemName);
         }

@@ -77,6 +77,7 @@ namespace Cydevik.Tests
             yield return Row("DR900_UST", a => a.getFHModeRefLevel(), Phy("E7", "", "00"), Phy("E7", "64"), "onFHModeRefLevelReceived", "100");
             yield return Row("DR900_UST", a => a.getModulation(), Phy("32", "", "00"), Phy("32", "0140 02 01"), "onModulationReceived", "320,2,1");
             yield return Row("DR900_UST", a => a.getAntiColMode(), Phy("34", "", "00"), Phy("34", "01 04 02 08"), "onAntiColModeReceived", "1,4,2,8");
+            yield return Row("DR900_UST", a => a.getSelectParam(), Phy("0B", "", "00"), Phy("0B", "4D 00000020 10 00 E200"), "onSelectParamReceived", "2,3,1,32,16,0,[E200]");
             yield return Row("DR90X", a => a.setRegion(2), E710("24", "00000002", "00"), E710("24", "00"), "onSuccessReceived", "[00],36");
             yield return Row("DR90X", a => a.getRegion(), E710("23", "", "00"), E710("23", "00 000000 02"), "onRegionReceived", "2");
             yield return Row("DR90X", a => a.setChannel(910, 0), E710("41", "0000038E", "00"), E710("41", "00"), "onSuccessReceived", "[00],65");

@@ -94,5 +94,22 @@ namespace Cydevik.Tests
             other.Join();
             Assert.True(this.Api.setSelectParam(1, 2, 1, 0x20, 16, 0, new byte[] { 0xE2, 0x00 }));
         }
+
+        /// <summary>
+        /// The carrier with RSSI tracking waits for the channel the reader reports and sends that one.
+        /// </summary>
+        [Fact]
+        public void CarrierWithTracking_SendsTheChannelTheReaderReports()
+        {
+            this.Open("DR90X");
+            bool started = false;
+            Thread caller = new Thread(() => started = this.Api.setRfCw(0xFF));
+            caller.Start();
+            Assert.Equal(E710("40", "", "00"), this.Link.Sent(8));
+            this.Link.Reply(E710("40", "00 0000039A"));
+            caller.Join();
+            Assert.True(started);
+            Assert.Equal(E710("1A", "0000039A", "00"), this.Link.Sent(12));
+        }
     }
 }

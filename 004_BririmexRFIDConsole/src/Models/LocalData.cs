@@ -62,7 +62,7 @@ namespace Bririmex.RFID.Console.Models
                         // The price is rounded to two places, so for example 3.14159 becomes 3.14;
                         // a blank or non-numeric Pricing column stops the load.
                         decimal p;
-                        if(decimal.TryParse(record.Pricing, out p))
+                        if(decimal.TryParse(record.Pricing, NumberStyles.Number, CultureInfo.InvariantCulture, out p))
                         {
                             newTagRecord.Pricing = Decimal.Round(p, 2);
                         }

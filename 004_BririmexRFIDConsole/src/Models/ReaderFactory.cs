@@ -56,7 +56,8 @@ namespace Bririmex.RFID.Console.Models
 
                 switch (config.ReaderType)
                 {
-                    // Only the two load-failure exceptions below trigger the fallback; any other
+                    // Only the load-failure exceptions below (an assembly that cannot be loaded
+                    // or is missing, or has the wrong format) trigger the fallback; any other
                     // exception from the Cydevik constructor goes to the outer wrapper.
                     case ReaderType.Cydevik:
                         try
@@ -65,7 +66,7 @@ namespace Bririmex.RFID.Console.Models
                             // Note: This will fail if DLLs are not compatible with current architecture
                             return new CydevikReaderInterface();
                         }
-                        catch (FileLoadException ex)
+                        catch (IOException ex) when (ex is FileLoadException || ex is FileNotFoundException)
                         {
                             // FileLoadException can indicate architecture mismatch (32-bit vs 64-bit)
                             System.Windows.Forms.MessageBox.Show(

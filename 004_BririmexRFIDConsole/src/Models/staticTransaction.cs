@@ -31,16 +31,23 @@ namespace Bririmex.RFID.Console.Models
         }
         public static void LoadTransactionXml()
         {
+            string path = Path.Combine(System.Windows.Forms.Application.StartupPath, "Transaction.xml");
             try
             {
                 XmlSerializer deserializer = new XmlSerializer(typeof(TransactionList));
-                FileStream reader = new FileStream(Path.Combine(System.Windows.Forms.Application.StartupPath, "Transaction.xml"), FileMode.Open, FileAccess.Read, FileShare.Read);
-                // A missing or unreadable file falls into the catch and leaves an empty list, so a
-                // failed load also drops any entries held before the call.
-                transaction_list = (TransactionList)deserializer.Deserialize(reader);
-                reader.Close();
+                using (FileStream reader = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+                {
+                    // A missing or unreadable file falls into the catch and leaves an empty list, so a
+                    // failed load also drops any entries held before the call.
+                    transaction_list = (TransactionList)deserializer.Deserialize(reader);
+                }
             }
             catch (Exception) { 
+                // An unreadable log is moved aside, so the next save does not overwrite it.
+                if (File.Exists(path))
+                {
+                    File.Move(path, path + "." + DateTime.Now.ToString("yyyyMMddHHmmss") + ".bad");
+                }
                 transaction_list = new TransactionList();
             }
         }
