@@ -807,16 +807,16 @@ namespace Cydevik.Bcp
 
                         case (byte)Cmd.CMD_E710_StopInventory:
                         case (byte)Cmd.CMD_E710_setOutputPowerLevel:
-                        case (byte)Cmd.CMD_E710_RssiTrackingMode:
-                        case (byte)Cmd.CMD_E710_SetThroughput:
-                        case (byte)Cmd.CMD_E710_SetIdentityPattern:
+                        case (byte)Cmd.CMD_E710_startRfCw:
+                        case (byte)Cmd.CMD_E710_stopRfCw:
+                        case (byte)Cmd.CMD_E710_setSelectParam:
                         case (byte)Cmd.CMD_E710_setRegion:
                         case (byte)Cmd.CMD_E710_setChannel:
                         case (byte)Cmd.CMD_E710_setFhLbtParam:
                         case (byte)Cmd.CMD_E710_setQueryParam:
                         case (byte)Cmd.CMD_E710_setFHModeRefLevel:
                         case (byte)Cmd.CMD_E710_setModulation:
-                        case (byte)Cmd.CMD_E710_GainMode:
+                        case (byte)Cmd.CMD_E710_setGainMode:
                         case (byte)Cmd.CMD_E710_setAntiColMode:
                         case (byte)Cmd.CMD_E710_setFHTable:
                         case (byte)Cmd.CMD_E710_setFHOpTable:
@@ -2060,7 +2060,7 @@ namespace Cydevik.Bcp
             return BcpProtocol.Instance.SendBytePktE710(
                         BcpProtocol.Instance.BuildE710CmdPacketByte(
                             0,
-                            (byte)Cmd.CMD_E710_SetIdentityPattern,
+                            (byte)Cmd.CMD_E710_setSelectParam,
                             bytes.GetByteArray()));
         }
 
@@ -2070,7 +2070,7 @@ namespace Cydevik.Bcp
             return BcpProtocol.Instance.SendBytePktE710(
                             BcpProtocol.Instance.BuildE710CmdPacketByte(
                                 0,
-                                (byte)Cmd.CMD_E710_FrequencySpreadType,
+                                (byte)Cmd.CMD_E710_removeSelectParam,
                                 null));
         }
 
@@ -2139,7 +2139,7 @@ namespace Cydevik.Bcp
             return BcpProtocol.Instance.SendBytePktE710(
                         BcpProtocol.Instance.BuildE710CmdPacketByte(
                             0,
-                            (byte)Cmd.CMD_E710_setAccessPw,
+                            (byte)Cmd.CMD_E710_setSLFlag,
                             bytes.GetByteArray()));
         }
 
@@ -2245,7 +2245,7 @@ namespace Cydevik.Bcp
                 BcpProtocol.Instance.SendBytePktE710(
                    BcpProtocol.Instance.BuildE710CmdPacketByte(
                        0,
-                       (byte)Cmd.CMD_E710_GainMode,
+                       (byte)Cmd.CMD_E710_setGainMode,
                        new byte[1]));
             }
             else
@@ -2253,7 +2253,7 @@ namespace Cydevik.Bcp
                 BcpProtocol.Instance.SendBytePktE710(
                    BcpProtocol.Instance.BuildE710CmdPacketByte(
                        0,
-                       (byte)Cmd.CMD_E710_GainMode,
+                       (byte)Cmd.CMD_E710_setGainMode,
                        new byte[] { 0x01 }));
             }
 
@@ -2275,7 +2275,7 @@ namespace Cydevik.Bcp
             return BcpProtocol.Instance.SendBytePktE710(
                         BcpProtocol.Instance.BuildE710CmdPacketByte(
                             0,
-                            (byte)Cmd.CMD_E710_GainMode,
+                            (byte)Cmd.CMD_E710_setGainMode,
                             new byte[] { (byte)mode }));
         }
 
@@ -2308,7 +2308,7 @@ namespace Cydevik.Bcp
                 return BcpProtocol.Instance.SendBytePktE710(
                             BcpProtocol.Instance.BuildE710CmdPacketByte(
                                 0,
-                                (byte)Cmd.CMD_E710_RssiTrackingMode,
+                                (byte)Cmd.CMD_E710_startRfCw,
                                 bytes.GetByteArray()));
             }
             else if (control == 0x00)
@@ -2316,7 +2316,7 @@ namespace Cydevik.Bcp
                 return BcpProtocol.Instance.SendBytePktE710(
                         BcpProtocol.Instance.BuildE710CmdPacketByte(
                             0,
-                            (byte)Cmd.CMD_E710_SetThroughput,
+                            (byte)Cmd.CMD_E710_stopRfCw,
                             null));
             }
 
