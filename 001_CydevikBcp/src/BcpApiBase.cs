@@ -190,12 +190,12 @@ namespace Cydevik.Bcp
                                 int target = (RcpApiByte[0] >> 5) & 0x07;
                                 int action = (RcpApiByte[0] >> 2) & 0x07;
                                 int memBank = (RcpApiByte[0] >> 0) & 0x03;
-                                Int64 pointer = (Int64)RcpApiByte[1];
+                                Int64 pointer = RcpApiByte[1];
                                 pointer = ((pointer << 8) + RcpApiByte[2]);
                                 pointer = ((pointer << 8) + RcpApiByte[3]);
                                 pointer = ((pointer << 8) + RcpApiByte[4]);
-                                int length = (int)RcpApiByte[5];
-                                int truncate = (int)(RcpApiByte[6] >> 7);
+                                int length = RcpApiByte[5];
+                                int truncate = RcpApiByte[6] >> 7;
                                 byte[] mask = new byte[RcpApiByte.Length - 7];
                                 Array.Copy(RcpApiByte, 7, mask, 0, mask.Length);
                                 this.mBcpEvent2.onSelectParamReceived(target, action, memBank, pointer, length, truncate, mask);
@@ -218,28 +218,28 @@ namespace Cydevik.Bcp
                             break;
                         case (byte)Cmd.CMD_getFhLbtParam:
                             {
-                                int rTime = (int)(RcpApiByte[0]);
+                                int rTime = RcpApiByte[0];
                                 rTime = ((rTime << 8) + RcpApiByte[1]);
-                                int iTime = (int)(RcpApiByte[2]);
+                                int iTime = RcpApiByte[2];
                                 iTime = ((iTime << 8) + RcpApiByte[3]);
-                                int csTime = (int)(RcpApiByte[4]);
+                                int csTime = RcpApiByte[4];
                                 csTime = ((csTime << 8) + RcpApiByte[5]);
-                                int rfLevel = (int)(RcpApiByte[6]);
+                                int rfLevel = RcpApiByte[6];
                                 rfLevel = ((rfLevel << 8) + RcpApiByte[7]);
-                                int fh = (int)(RcpApiByte[8]);
-                                int lbt = (int)(RcpApiByte[9]);
-                                int cw = (int)(RcpApiByte[10]);
+                                int fh = RcpApiByte[8];
+                                int lbt = RcpApiByte[9];
+                                int cw = RcpApiByte[10];
                                 this.mBcpEvent2.onFhLbtParamReceived(rTime, iTime, csTime, rfLevel, fh, lbt, cw);
                             }
                             break;
                         case (byte)Cmd.CMD_getOutputPowerLevel:
                             {
 
-                                int minOP = (int)(RcpApiByte[0]);
+                                int minOP = RcpApiByte[0];
                                 minOP = ((minOP << 8) + RcpApiByte[1]);
-                                int curOP = (int)(RcpApiByte[2]);
+                                int curOP = RcpApiByte[2];
                                 curOP = ((curOP << 8) + RcpApiByte[3]);
-                                int maxOP = (int)(RcpApiByte[4]);
+                                int maxOP = RcpApiByte[4];
                                 maxOP = ((maxOP << 8) + RcpApiByte[5]);
 
                                 //R2000 R1000  130 ~ 200  200 ~ 270
@@ -284,9 +284,9 @@ namespace Cydevik.Bcp
                                 if (RcpApiByte.Length > 1)
                                 {
                                     MemoryBank = 1;
-                                    StrtAdd = (int)RcpApiByte[0];
-                                    StrtAdd = ((int)StrtAdd << 8) + RcpApiByte[1];
-                                    NumberOfWords = (int)RcpApiByte[2];
+                                    StrtAdd = RcpApiByte[0];
+                                    StrtAdd = (StrtAdd << 8) + RcpApiByte[1];
+                                    NumberOfWords = RcpApiByte[2];
                                     Memdata = new byte[RcpApiByte.Length - 3];
 
 
@@ -312,7 +312,7 @@ namespace Cydevik.Bcp
                         case (byte)Cmd.CMD_getFHTable:
                             {
 
-                                int fhTableLength = (int)RcpApiByte[0];
+                                int fhTableLength = RcpApiByte[0];
                                 Byte[] fhTable = new byte[RcpApiByte.Length - 1];
                                 Array.Copy(RcpApiByte, 1, fhTable, 0, fhTable.Length);
                                 this.mBcpEvent2.onFHTableReceived(fhTableLength, fhTable);
@@ -321,10 +321,10 @@ namespace Cydevik.Bcp
                         case (byte)Cmd.CMD_getModulation:
                             {
 
-                                int blf = (int)RcpApiByte[0];
+                                int blf = RcpApiByte[0];
                                 blf = ((blf << 8) + RcpApiByte[1]);
-                                int rxMod = (int)RcpApiByte[2];
-                                int dr = (int)RcpApiByte[3];
+                                int rxMod = RcpApiByte[2];
+                                int dr = RcpApiByte[3];
                                 this.mBcpEvent2.onModulationReceived(blf, rxMod, dr);
                             }
                             break;
@@ -362,9 +362,9 @@ namespace Cydevik.Bcp
                                 InwQ = Math.Pow(10, InwQ / 20);
                                 OutQ = Math.Pow(10, OutQ / 20);
                                 int rssi = (int)(20 * Math.Log10(Math.Sqrt(Math.Pow(InwQ, 2) + Math.Pow(OutQ, 2))));
-                                byte[] abcd = new byte[RcpApiByte.Length - 4];
-                                Array.Copy(RcpApiByte, 0, abcd, 0, RcpApiByte.Length - 4);
-                                this.mBcpEvent2.onTagWithRssiReceived(abcd, rssi);
+                                byte[] pcEpc = new byte[RcpApiByte.Length - 4];
+                                Array.Copy(RcpApiByte, 0, pcEpc, 0, RcpApiByte.Length - 4);
+                                this.mBcpEvent2.onTagWithRssiReceived(pcEpc, rssi);
                             }
                             break;
                         case (byte)Cmd.CMD_startInventoryExtTag:
@@ -425,7 +425,7 @@ namespace Cydevik.Bcp
                             break;
                         case (byte)Cmd.CMD_getRSSI:
                             {
-                                int rssi = (int)(RcpApiByte[0]);
+                                int rssi = RcpApiByte[0];
                                 rssi = (rssi << 8) + RcpApiByte[1];
                                 this.mBcpEvent2.onRSSIReceived(rssi);
                             }
@@ -516,15 +516,15 @@ namespace Cydevik.Bcp
 
                         case (byte)Cmd.CMD_E710_getSelectParam:
                             {
-                                int target = (int)RcpApiByte[2];
-                                int action = (int)RcpApiByte[3];
-                                int memBank = (int)RcpApiByte[4];
-                                Int64 pointer = (Int64)RcpApiByte[5];
+                                int target = RcpApiByte[2];
+                                int action = RcpApiByte[3];
+                                int memBank = RcpApiByte[4];
+                                Int64 pointer = RcpApiByte[5];
                                 pointer = ((pointer << 8) + RcpApiByte[6]);
                                 pointer = ((pointer << 8) + RcpApiByte[7]);
                                 pointer = ((pointer << 8) + RcpApiByte[8]);
-                                int length = (int)RcpApiByte[9];
-                                int truncate = (int)RcpApiByte[10];
+                                int length = RcpApiByte[9];
+                                int truncate = RcpApiByte[10];
 
                                 byte[] mask = new byte[RcpApiByte.Length - 11];
                                 Array.Copy(RcpApiByte, 11, mask, 0, mask.Length);
@@ -536,14 +536,14 @@ namespace Cydevik.Bcp
 
                         case (byte)Cmd.CMD_E710_getQueryParam:
                             {
-                                int dr = (int)RcpApiByte[1];
-                                int m = (int)RcpApiByte[2];
-                                int trext = (int)RcpApiByte[3];
+                                int dr = RcpApiByte[1];
+                                int m = RcpApiByte[2];
+                                int trext = RcpApiByte[3];
 
-                                int sel = (int)RcpApiByte[4];
-                                int session = (int)RcpApiByte[5];
-                                int target = (int)RcpApiByte[6];
-                                int q = (int)RcpApiByte[7];
+                                int sel = RcpApiByte[4];
+                                int session = RcpApiByte[5];
+                                int target = RcpApiByte[6];
+                                int q = RcpApiByte[7];
                                 this.mBcpEvent2.onQueryParamReceived(dr, m, trext, sel, session, target, q);
 
 
@@ -551,22 +551,22 @@ namespace Cydevik.Bcp
                             break;
 
                         case (byte)Cmd.CMD_E710_getChannel:
-                            string stringchval = "";
+                            string channelHex = "";
                             for (int i = 1; i < RcpApiByte.Length; i++)
                             {
 
-                                stringchval += string.Format("{0:X2}", RcpApiByte[i]);
+                                channelHex += string.Format("{0:X2}", RcpApiByte[i]);
 
                             }
-                            int intval = Convert.ToInt32(stringchval, 16);
-                            mChannelvalue = Convert.ToInt32(stringchval, 16);
+                            int channel = Convert.ToInt32(channelHex, 16);
+                            mChannelvalue = channel;
                             mChannelReceived.Set();
-                            this.mBcpEvent2.onChannelReceived(intval, 0);
+                            this.mBcpEvent2.onChannelReceived(channel, 0);
                             break;
 
                         case (byte)Cmd.CMD_E710_getFhLbtParam:
                             {
-                                int lbt = (int)(RcpApiByte[1]);
+                                int lbt = RcpApiByte[1];
                                 this.mBcpEvent2.onFhLbtParamReceived(0, 0, 0, 0, 0, lbt, 0);
                             }
 
@@ -575,20 +575,20 @@ namespace Cydevik.Bcp
                         case (byte)Cmd.CMD_E710_getOutputPowerLevel:
                             {
 
-                                int minOP = (int)(RcpApiByte[1]);
+                                int minOP = RcpApiByte[1];
 
                                 minOP = ((minOP << 8) + RcpApiByte[2]);
                                 minOP = ((minOP << 8) + RcpApiByte[3]);
                                 minOP = ((minOP << 8) + RcpApiByte[4]);
 
-                                int curOP = (int)(RcpApiByte[5]);
+                                int curOP = RcpApiByte[5];
 
                                 curOP = ((curOP << 8) + RcpApiByte[6]);
                                 curOP = ((curOP << 8) + RcpApiByte[7]);
                                 curOP = ((curOP << 8) + RcpApiByte[8]);
 
 
-                                int maxOP = (int)(RcpApiByte[9]);
+                                int maxOP = RcpApiByte[9];
 
                                 maxOP = ((maxOP << 8) + RcpApiByte[10]);
                                 maxOP = ((maxOP << 8) + RcpApiByte[11]);
@@ -643,7 +643,7 @@ namespace Cydevik.Bcp
                             {
 
 
-                                int fhTableLength = (int)RcpApiByte[1];
+                                int fhTableLength = RcpApiByte[1];
                                 Byte[] fhTable = new byte[RcpApiByte.Length - 2];
                                 Array.Copy(RcpApiByte, 2, fhTable, 0, fhTable.Length);
                                 this.mBcpEvent2.onFHTableReceived(fhTableLength, fhTable);
@@ -654,10 +654,10 @@ namespace Cydevik.Bcp
                             {
 
 
-                                int blf = (int)RcpApiByte[1];
+                                int blf = RcpApiByte[1];
                                 blf = ((blf << 8) + RcpApiByte[2]);
-                                int rxMod = (int)RcpApiByte[3];
-                                int dr = (int)RcpApiByte[4];
+                                int rxMod = RcpApiByte[3];
+                                int dr = RcpApiByte[4];
                                 this.mBcpEvent2.onModulationReceived(blf, rxMod, dr);
                             }
                             break;
@@ -724,17 +724,14 @@ namespace Cydevik.Bcp
                                     try
                                     {
 
-                                        byte[] RcpApiByteconbine = new byte[RcpApiByte.Length];
-                                        Array.Copy(RcpApiByte, 0, RcpApiByteconbine, 0, RcpApiByteconbine.Length);
-
-                                        int TID_Length = RcpApiByteconbine[Count + 10];
+                                        int TID_Length = RcpApiByte[Count + 10];
 
                                         if (TID_Length > 0)
                                         {
 
                                             TidData = new byte[TID_Length];
 
-                                            Array.Copy(RcpApiByteconbine, Count + 10 + 1, TidData, 0, TidData.Length);
+                                            Array.Copy(RcpApiByte, Count + 10 + 1, TidData, 0, TidData.Length);
 
 
                                         }
@@ -1259,7 +1256,7 @@ namespace Cydevik.Bcp
             {
                 if (dataLen == 0)
                 {
-                    Byte[] b = this.buildPacketErrE710Case(1, (byte)Cmd.CMD_PHY_ReadTagMemory, new byte[] { 0x0D });
+                    Byte[] b = this.buildPacketErrE710Case(1, (byte)Cmd.CMD_PHY_ReadTagMemory, new byte[] { BcpConst.NoTagReply });
                     this.ParseRspE710(b);
                 }
                 else
@@ -1303,7 +1300,7 @@ namespace Cydevik.Bcp
             {
                 if (dataLen == 0)
                 {
-                    Byte[] b = this.buildPacketErrE710Case(1, (byte)Cmd.CMD_PHY_ReadTagMemory, new byte[] { 0x0D });
+                    Byte[] b = this.buildPacketErrE710Case(1, (byte)Cmd.CMD_PHY_ReadTagMemory, new byte[] { BcpConst.NoTagReply });
                     this.ParseRspE710(b);
                 }
                 else
@@ -2036,20 +2033,20 @@ namespace Cydevik.Bcp
         {
             ByteBuilder bytes = new ByteBuilder();
 
-            byte[] byte1 = new byte[10];
-            byte1[0] = (byte)0x00;
-            byte1[1] = (byte)target;
-            byte1[2] = (byte)action;
-            byte1[3] = (byte)memBank;
-            byte1[4] = (byte)0x00;
-            byte1[5] = (byte)0x00;
-            byte1[6] = (byte)((pointer & 0xFF00) >> 8);
-            byte1[7] = (byte)(pointer & 0x00FF);
-            byte1[8] = (byte)(length);
-            byte1[9] = (byte)reserved;
+            byte[] selectHeader = new byte[10];
+            selectHeader[0] = 0x00;
+            selectHeader[1] = (byte)target;
+            selectHeader[2] = (byte)action;
+            selectHeader[3] = (byte)memBank;
+            selectHeader[4] = 0x00;
+            selectHeader[5] = 0x00;
+            selectHeader[6] = (byte)((pointer & 0xFF00) >> 8);
+            selectHeader[7] = (byte)(pointer & 0x00FF);
+            selectHeader[8] = (byte)(length);
+            selectHeader[9] = (byte)reserved;
             if (mask != null && mask.Length != 0)
             {
-                bytes.Append(byte1);
+                bytes.Append(selectHeader);
                 bytes.Append(mask);
             }
             else
@@ -2172,17 +2169,17 @@ namespace Cydevik.Bcp
         //not support DR900AXXX 
         private bool setChannelE710(int ch, int chOffset)
         {
-            byte[] Itob = System.BitConverter.GetBytes(ch);
-            byte[] fff = new byte[4];
-            fff[0] = Itob[3];
-            fff[1] = Itob[2];
-            fff[2] = Itob[1];
-            fff[3] = Itob[0];
+            byte[] chLittleEndian = System.BitConverter.GetBytes(ch);
+            byte[] chBigEndian = new byte[4];
+            chBigEndian[0] = chLittleEndian[3];
+            chBigEndian[1] = chLittleEndian[2];
+            chBigEndian[2] = chLittleEndian[1];
+            chBigEndian[3] = chLittleEndian[0];
             return BcpProtocol.Instance.SendBytePktE710(
                         BcpProtocol.Instance.BuildE710CmdPacketByte(
                             0,
                             (byte)Cmd.CMD_E710_setChannel,
-                            fff));
+                            chBigEndian));
         }
 
         //not support DR900AXXX 
@@ -2769,17 +2766,15 @@ namespace Cydevik.Bcp
 
             this.setTagEPCE710(epc);
 
-            long recom1 = recom;
-
             ByteBuilder bytes = new ByteBuilder();
             bytes.Append((byte)((killPw >> 24) & 0xff));
             bytes.Append((byte)((killPw >> 16) & 0xff));
             bytes.Append((byte)((killPw >> 8) & 0xff));
             bytes.Append((byte)((killPw >> 0) & 0xff));
-            bytes.Append((byte)((recom1 >> 24) & 0xff));
-            bytes.Append((byte)((recom1 >> 16) & 0xff));
-            bytes.Append((byte)((recom1 >> 8) & 0xff));
-            bytes.Append((byte)((recom1 >> 0) & 0xff));
+            bytes.Append((byte)((recom >> 24) & 0xff));
+            bytes.Append((byte)((recom >> 16) & 0xff));
+            bytes.Append((byte)((recom >> 8) & 0xff));
+            bytes.Append((byte)((recom >> 0) & 0xff));
             return BcpProtocol.Instance.SendBytePktE710(
                         BcpProtocol.Instance.BuildE710CmdPacketByte(
                             0,
@@ -2797,10 +2792,8 @@ namespace Cydevik.Bcp
             this.setTagEPCE710(epc);
 
             ByteBuilder bytes = new ByteBuilder();
-            int tem0 = (int)(lockData % 10);
-            int tem1 = lockData / 10;
-            bytes.Append((byte)tem0);
-            bytes.Append((byte)tem1);
+            bytes.Append((byte)(lockData % 10));
+            bytes.Append((byte)(lockData / 10));
             bytes.Append((byte)((accessPw >> 24) & 0xff));
             bytes.Append((byte)((accessPw >> 16) & 0xff));
             bytes.Append((byte)((accessPw >> 8) & 0xff));
@@ -3041,19 +3034,19 @@ namespace Cydevik.Bcp
         {
             ByteBuilder bytes = new ByteBuilder();
 
-            Byte[] TagData = new byte[7];
+            Byte[] selectHeader = new byte[7];
 
-            TagData[0] = (byte)((target << 5) + (action << 2) + memBank);
-            TagData[1] = (byte)0x00;
-            TagData[2] = (byte)0x00;
-            TagData[3] = (byte)((pointer & 0xFF00) >> 8);
-            TagData[4] = (byte)(pointer & 0x00FF);
-            TagData[5] = (byte)(length);
-            TagData[6] = (byte)truncate;
+            selectHeader[0] = (byte)((target << 5) + (action << 2) + memBank);
+            selectHeader[1] = 0x00;
+            selectHeader[2] = 0x00;
+            selectHeader[3] = (byte)((pointer & 0xFF00) >> 8);
+            selectHeader[4] = (byte)(pointer & 0x00FF);
+            selectHeader[5] = (byte)(length);
+            selectHeader[6] = (byte)truncate;
 
             if (mask != null && mask.Length != 0)
             {
-                bytes.Append(TagData);
+                bytes.Append(selectHeader);
                 bytes.Append(mask);
             }
             else
@@ -3850,7 +3843,7 @@ namespace Cydevik.Bcp
         {
             if (this.isOpened())
             {
-                return "1.5.5";
+                return BcpConst.LIBVERSION;
             }
 
             return null;
@@ -3892,15 +3885,15 @@ namespace Cydevik.Bcp
         /// <returns></returns>
         private Byte[] buildPacketErrE710Case(byte nMsg, byte nCmd, byte[] ArgByte)
         {
-            byte ErrCode = (byte)0x01;
+            byte ErrCode = 0x01;
 
             if (nMsg.Equals((byte)1))
             {
-                ErrCode = (byte)0x03;
+                ErrCode = 0x03;
             }
             else
             {
-                ErrCode = (byte)0x01;
+                ErrCode = 0x01;
             }
 
             ByteBuilder buf = new ByteBuilder();
