@@ -5,11 +5,7 @@
  * arrays reach every handler by reference.
  */
 using System;
-using Cydevik.Util.Protocol;
-using Cydevik.Driver.Iad;
-using Cydevik.Physical;
 using Cydevik.Driver;
-using static Cydevik.Bcp.CydevikBcpAPI;
 using System.Timers;
 
 namespace Cydevik.Bcp
@@ -124,7 +120,7 @@ namespace Cydevik.Bcp
         public int[] pcEpc { get; set; }
     }
 
-    internal class onTagWithUserReceived : EventArgs
+    internal class onTagWithUserReceivedEventArgs : EventArgs
     {
         public int[] pcEpc { get; set; }
 

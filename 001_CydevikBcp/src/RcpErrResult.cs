@@ -1,14 +1,8 @@
 /*
- * The remaining names the first commit's files refer to: the result code of a read that asks
- * for no data, the type BcpApi.cs imports statically, and namespaces it imports that hold
- * nothing of this library.
+ * The result code of a read that asks for no data.
  */
 namespace Cydevik.Bcp
 {
-    public static class CydevikBcpAPI
-    {
-    }
-
     public enum RcpErrResult : byte
     {
         /// <summary>
@@ -16,16 +10,4 @@ namespace Cydevik.Bcp
         /// </summary>
         NODATA = BcpConst.ERR_NO_TAG_DETECT,
     }
-}
-
-namespace Cydevik.Driver.Iad
-{
-}
-
-namespace Cydevik.Physical
-{
-}
-
-namespace Cydevik.Util.Protocol
-{
 }
