@@ -30,8 +30,7 @@ namespace JsonDataClass
             using (BsonReader reader = new BsonReader(memStream))
             {
                 JsonSerializer serializer = new JsonSerializer();
-                object obj = serializer.Deserialize(reader, type);
-                return obj;
+                return serializer.Deserialize(reader, type);
             }
         }
     }

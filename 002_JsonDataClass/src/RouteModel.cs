@@ -68,27 +68,27 @@ namespace JsonDataClass
     {
         public static List<RFIDReaderClS> ReadersList()
         {
-            List<RFIDReaderClS> _Readers = new List<RFIDReaderClS>();
+            List<RFIDReaderClS> readers = new List<RFIDReaderClS>();
 
-            RFIDReaderClS m = new RFIDReaderClS();
-            m.Brand = "Zebra";
-            m.Model = "FX7500";
-            m.Antennas.Add("2 Ports");
-            m.Gpi.Add("3 Inputs");
-            m.Gpo.Add("3 Outputs");
-            _Readers.Add(m);
+            RFIDReaderClS reader = new RFIDReaderClS();
+            reader.Brand = "Zebra";
+            reader.Model = "FX7500";
+            reader.Antennas.Add("2 Ports");
+            reader.Gpi.Add("3 Inputs");
+            reader.Gpo.Add("3 Outputs");
+            readers.Add(reader);
 
 
-            m = new RFIDReaderClS();
-            m.Brand = "Zebra";
-            m.Model = "FX9600";
-            m.Antennas.Add("4 Ports");
-            m.Antennas.Add("8 Ports");
-            m.Gpi.Add("3 Inputs");
-            m.Gpo.Add("3 Outputs");
-            _Readers.Add(m);
+            reader = new RFIDReaderClS();
+            reader.Brand = "Zebra";
+            reader.Model = "FX9600";
+            reader.Antennas.Add("4 Ports");
+            reader.Antennas.Add("8 Ports");
+            reader.Gpi.Add("3 Inputs");
+            reader.Gpo.Add("3 Outputs");
+            readers.Add(reader);
 
-            return _Readers;
+            return readers;
 
         }
     }

@@ -25,8 +25,7 @@ namespace ObjectSerializer
             CompactFormatterPlus cf = new CompactFormatterPlus();
             memStream.Write(arrBytes, 0, arrBytes.Length);
             memStream.Seek(0, SeekOrigin.Begin);
-            Object obj = (Object)cf.Deserialize(memStream);
-            return obj;
+            return cf.Deserialize(memStream);
         }
     }
 }

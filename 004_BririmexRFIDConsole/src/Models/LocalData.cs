@@ -54,17 +54,17 @@ namespace Bririmex.RFID.Console.Models
                     var records = csv.GetRecords<ItemTypeCsv>();
                     foreach (var record in records)
                     {
-                        ItemType newTagRecord = new ItemType();
-                        newTagRecord.ItemCode = record.ItemCode;
-                        newTagRecord.ItemName = record.ItemName;
-                        newTagRecord.Description = record.Description;
-                        newTagRecord.Image = record.Image;
+                        ItemType newItemType = new ItemType();
+                        newItemType.ItemCode = record.ItemCode;
+                        newItemType.ItemName = record.ItemName;
+                        newItemType.Description = record.Description;
+                        newItemType.Image = record.Image;
                         // The price is rounded to two places, so for example 3.14159 becomes 3.14;
                         // a blank or non-numeric Pricing column stops the load.
                         decimal p;
                         if(decimal.TryParse(record.Pricing, NumberStyles.Number, CultureInfo.InvariantCulture, out p))
                         {
-                            newTagRecord.Pricing = Decimal.Round(p, 2);
+                            newItemType.Pricing = Decimal.Round(p, 2);
                         }
                         else
                         {
@@ -77,7 +77,7 @@ namespace Bririmex.RFID.Console.Models
                         int.TryParse(record.RedemptionPoints, out rp);
                         if (rp > 0)
                         {
-                            newTagRecord.RedemptionPoints = rp;
+                            newItemType.RedemptionPoints = rp;
                         }
                         else
                         {
@@ -86,7 +86,7 @@ namespace Bririmex.RFID.Console.Models
                         
                         // Add throws on a duplicate item code, and the catch below reports that as
                         // a failed load.
-                        ItemTypes.Add(record.ItemCode, newTagRecord);
+                        ItemTypes.Add(record.ItemCode, newItemType);
                     }
                 }
 
